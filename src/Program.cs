@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Drawing;
 
 class Program
@@ -21,11 +22,10 @@ class Program
         {
             using (Bitmap bmp = new Bitmap(file))
             {
-                // Only spaces and hyphens are replaced, so other characters that C does not allow
-                // in identifiers stay in the name.
-                string varName = Path.GetFileNameWithoutExtension(file)
-                    .Replace(" ", "_")
-                    .Replace("-", "_");
+                // Every character that is not an ASCII letter, a digit or an underscore becomes an
+                // underscore, so spaces, hyphens, dots and brackets all give "_".
+                string varName = Regex.Replace(Path.GetFileNameWithoutExtension(file),
+                    "[^A-Za-z0-9_]", "_");
 
                 int width = bmp.Width;
                 int height = bmp.Height;
